@@ -13,6 +13,7 @@ namespace SpingDar
         /// Required designer variable.
         /// </summary>
         private System.ComponentModel.IContainer components = null;
+        private System.Windows.Forms.Button btnDelegate;
 
         Pen penBlack = new Pen(Color.Black, 2);
         Pen penGreen = new Pen(Color.Green, 1);
@@ -46,7 +47,18 @@ namespace SpingDar
         /// </summary>
         private void InitializeComponent()
         {
+            this.btnDelegate = new System.Windows.Forms.Button();
             this.SuspendLayout();
+            // 
+            // btnDelegate
+            // 
+            this.btnDelegate.Location = new System.Drawing.Point(12, 12);
+            this.btnDelegate.Name = "btnDelegate";
+            this.btnDelegate.Size = new System.Drawing.Size(75, 23);
+            this.btnDelegate.TabIndex = 0;
+            this.btnDelegate.Text = "Delegate";
+            this.btnDelegate.UseVisualStyleBackColor = true;
+            this.btnDelegate.Click += new System.EventHandler(this.btnDelegate_Click);
             // 
             // SpingDar
             // 
@@ -55,6 +67,7 @@ namespace SpingDar
             this.ClientSize = new System.Drawing.Size(784, 762);
             this.Name = "SpingDar";
             this.Text = "SpingDar";
+            this.Controls.Add(this.btnDelegate);
             this.Load += new System.EventHandler(this.SpingDar_Load);
             this.ResumeLayout(false);
         }
