@@ -47,8 +47,8 @@ namespace SpingDar.Tests
             using (var plot = new Plot())
             {
                 plot.Show();
-                Assert.Equal(Color.Black.ToArgb(), Screen.AwaitPixel(plot, 0, 100, Color.Black).ToArgb());
-                Assert.Equal(Color.Yellow.ToArgb(), Screen.PixelFromOrigin(plot, 100, 100).ToArgb());
+                Assert.Equal(Color.Yellow.ToArgb(), Screen.AwaitPixel(plot, 100, 100, Color.Yellow).ToArgb());
+                Assert.Equal(Color.Black.ToArgb(), Screen.PixelFromOrigin(plot, 0, 100).ToArgb());
             }
         }
     }
