@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Globalization;
 using System.IO.Ports;
 
 using System.Windows.Forms;
@@ -35,6 +36,8 @@ namespace SpingDar
             {
                 components.Dispose();
             }
+            if (disposing)
+                port.Dispose();
             base.Dispose(disposing);
         }
 
@@ -109,8 +112,8 @@ namespace SpingDar
                 // Now create the circles background:
                 //-------------------------------
             g.FillEllipse(Brushes.Black, dimns);
-            g.DrawLine(penGreen, 0, -(0.5f * Width - 0.5f * fudge), 0, 0.5f * Width - 0.5f * fudge);
-            g.DrawLine(penGreen, -(0.5f * Height - 0.5f * fudge), 0, 0.5f * Height - 0.5f * fudge, 0);
+            g.DrawLine(penGreen, 0, -(0.5f * Height - 0.5f * fudge), 0, 0.5f * Height - 0.5f * fudge);
+            g.DrawLine(penGreen, -(0.5f * Width - 0.5f * fudge), 0, 0.5f * Width - 0.5f * fudge, 0);
             g.FillEllipse(Brushes.Green, -10, -10, 20, 20);
             g.DrawEllipse(penGreen, -100, -100, 200, 200);
             g.DrawEllipse(penGreen, -200, -200, 400, 400);
@@ -129,9 +132,14 @@ namespace SpingDar
             string message = port.ReadLine();
             int Apos = message.IndexOf("A", 0);
             String squareTee = message.Substring(Apos + 1);
-            String sqrStr = message.Substring(1, Apos - 1);
-            float squareR = (float)float.Parse(sqrStr);
-            float hyp = float.Parse(squareTee);
+            String sqrStr = Apos > 0 ? message.Substring(1, Apos - 1) : "";
+            float squareR, hyp;
+            if (!float.TryParse(sqrStr, NumberStyles.Float, CultureInfo.InvariantCulture, out squareR)
+                || !float.TryParse(squareTee, NumberStyles.Float, CultureInfo.InvariantCulture, out hyp))
+            {
+                g.Dispose(); // A line that is no reading draws no vector.
+                return;
+            }
             float theT = ofMap(hyp, 500, 2500, 0, 180);
             float pulsDis = ofMap(squareR, 1, 2000, 0, 0.5f * ClientRectangle.Height);
             int IntPur = 180;

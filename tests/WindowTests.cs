@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -69,6 +70,7 @@ namespace SpingDar.Tests
 
         public void Dispose()
         {
+            CultureInfo.DefaultThreadCurrentCulture = null;
             sonar.StandardInput.Close();
             sonar.WaitForExit();
         }
@@ -76,13 +78,17 @@ namespace SpingDar.Tests
         [Fact]
         public void DrawsTheReadingAsAYellowVector()
         {
+            // The readings are read alike under a culture with a decimal comma.
+            CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("fr-FR");
             using (var radar = new SpingDar())
             {
                 SerialHost.RaiseDataReceived();
                 radar.Show();
-                sonar.StandardInput.WriteLine("R1000A1500");
+                // An empty line is no reading and is passed over.
+                sonar.StandardInput.WriteLine();
+                sonar.StandardInput.WriteLine("R1000.5A1500");
                 sonar.StandardInput.Flush();
-                // Pulse 1500 is 90 degrees, straight up; distance 1000 about a quarter of the client height.
+                // Pulse 1500 is 90 degrees, straight up; distance 1000.5 about a quarter of the client height.
                 Assert.Equal(Color.Yellow.ToArgb(), Screen.AwaitPixel(radar, 0, -100, Color.Yellow).ToArgb());
             }
         }
