@@ -131,26 +131,26 @@ namespace SpingDar
 
             string message = port.ReadLine();
             int Apos = message.IndexOf("A", 0);
-            String squareTee = message.Substring(Apos + 1);
-            String sqrStr = Apos > 0 ? message.Substring(1, Apos - 1) : "";
-            float squareR, hyp;
-            if (!float.TryParse(sqrStr, NumberStyles.Float, CultureInfo.InvariantCulture, out squareR)
-                || !float.TryParse(squareTee, NumberStyles.Float, CultureInfo.InvariantCulture, out hyp))
+            String pulseStr = message.Substring(Apos + 1);
+            String distanceStr = Apos > 0 ? message.Substring(1, Apos - 1) : "";
+            float distance, pulse;
+            if (!float.TryParse(distanceStr, NumberStyles.Float, CultureInfo.InvariantCulture, out distance)
+                || !float.TryParse(pulseStr, NumberStyles.Float, CultureInfo.InvariantCulture, out pulse))
             {
                 g.Dispose(); // A line that is no reading draws no vector.
                 return;
             }
-            float theT = ofMap(hyp, 500, 2500, 0, 180);
-            float pulsDis = ofMap(squareR, 1, 2000, 0, 0.5f * ClientRectangle.Height);
-            int IntPur = 180;
-            int areULocked = 325;
-            IntPur = (int)theT;
-            areULocked = (int)pulsDis;
-            var thateeNew = GetCos(IntPur + 180) * areULocked;
-            var productive = GetSin(IntPur + 180) * areULocked;
+            float theta = ofMap(pulse, 500, 2500, 0, 180);
+            float radius = ofMap(distance, 1, 2000, 0, 0.5f * ClientRectangle.Height);
+            int angle = 180;
+            int length = 325;
+            angle = (int)theta;
+            length = (int)radius;
+            var x = GetCos(angle + 180) * length;
+            var y = GetSin(angle + 180) * length;
 
-            g.DrawLine(penYellow, 0, 0, (int)thateeNew, (int)productive);
-            g.DrawEllipse(penWhite, thateeNew, productive, 1, 1);
+            g.DrawLine(penYellow, 0, 0, (int)x, (int)y);
+            g.DrawEllipse(penWhite, x, y, 1, 1);
             g.Dispose();
         }
 
