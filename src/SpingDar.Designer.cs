@@ -142,10 +142,8 @@ namespace SpingDar
             }
             float theta = ofMap(pulse, 500, 2500, 0, 180);
             float radius = ofMap(distance, 1, 2000, 0, 0.5f * ClientRectangle.Height);
-            int angle = 180;
-            int length = 325;
-            angle = (int)theta;
-            length = (int)radius;
+            int angle = (int)theta;
+            int length = (int)radius;
             var x = GetCos(angle + 180) * length;
             var y = GetSin(angle + 180) * length;
 
